@@ -1,0 +1,5 @@
+namespace KrakenAtlas.Core;
+
+public sealed record AgentAssessmentDetail(
+    string Kind,
+    string Summary);

@@ -1,0 +1,5 @@
+namespace KrakenAtlas.Core;
+
+public sealed record AtlasConnectionHealth(
+    string State,
+    string? Message);

@@ -1,0 +1,6 @@
+namespace KrakenAtlas.Core;
+
+public sealed record AtlasGitHealth(
+    string State,
+    string? Branch,
+    string? Commit);

@@ -1,0 +1,5 @@
+namespace KrakenAtlas.Core;
+
+public sealed record AtlasHealthReason(
+    string Code,
+    string Message);

@@ -1,0 +1,6 @@
+namespace KrakenAtlas.Core;
+
+public sealed record EntityLocationDetail(
+    string RelativePath,
+    int StartLine,
+    int EndLine);
